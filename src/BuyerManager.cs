@@ -139,6 +139,7 @@ public class BuyerManager : MonoBehaviour
 
   public void BuyMoney(int id)
   {
+    buyId = id;
     var sw = ShopWindow.instance;
     // MoneyList.GetId maps a shop slot to an index in Purchases.list, so reordering that list
     // changes which product is bought.
