@@ -13,9 +13,8 @@ public class BuyerManager : MonoBehaviour
   public bool BuyPrefs(PlayerInfo.Param param)
   {
     Debug.Log("BuyPref");
-    var info = PlayerInfo.Get(param);
 
-    if (info < HangarPrefs.GetMaxProgress(param)) //IF LEVEL IS NOT MAXED
+    if (PlayerInfo.Get(param) < HangarPrefs.GetMaxProgress(param)) //IF LEVEL IS NOT MAXED
     {
       if (HangarPrefs.isPremium(param))
       {
@@ -74,8 +73,7 @@ public class BuyerManager : MonoBehaviour
   /// </summary>
   public bool CheckMoney(PlayerInfo.Param money, int price)
   {
-    var check = PlayerInfo.Get(money);
-    if (check - price >= 0)
+    if (PlayerInfo.Get(money) - price >= 0)
     {
       PlayerInfo.Ded(money, price);
       SetValues();
@@ -86,9 +84,8 @@ public class BuyerManager : MonoBehaviour
 
   public bool BuyWeapon(int weapon)
   {
-    var prem = WeaponList.isPremuim(weapon);
     var price = WeaponList.GetPrice(weapon);
-    if (prem)
+    if (WeaponList.isPremuim(weapon))
     {
       if (CheckMoney(PlayerInfo.Param.PremiumMoney, price))
       {
@@ -140,10 +137,9 @@ public class BuyerManager : MonoBehaviour
   public void BuyMoney(int id)
   {
     buyId = id;
-    var sw = ShopWindow.instance;
     // MoneyList.GetId maps a shop slot to an index in Purchases.list, so reordering that list
     // changes which product is bought.
-    sw.purchaser.BuyProductID(Dordevel.Purchasing.Purchases.list[MoneyList.GetId(id)].title);
+    ShopWindow.instance.purchaser.BuyProductID(Dordevel.Purchasing.Purchases.list[MoneyList.GetId(id)].title);
   }
 
 
