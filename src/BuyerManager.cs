@@ -94,7 +94,7 @@ public class BuyerManager : MonoBehaviour
       }
       else
       {
-        Dordevel.Popup.Show(PopupBuilder.Create()
+        Popup.Show(PopupBuilder.Create()
            .SetText(Localizator.s("end_money_text"))
            .SetTitle(Localizator.s("end_money_head"))
           .SetFirstButton(Localizator.s("go_shop"), () =>
